@@ -12,5 +12,14 @@ namespace ns_iRemoteTool.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.")]
+        public string LockIpPrefix {
+            get {
+                return ((string)(this["LockIpPrefix"]));
+            }
+        }
     }
 }
